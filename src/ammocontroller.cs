@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class ammocontroller : MonoBehaviour {
+
+    public int ammoPrice;
+
+	// Use this for initialization
+	void Start () {
+
+        // Each instance adds its price once and needs a Player-tagged object with AmmoUsedCost.
+        GameObject.FindGameObjectWithTag("Player").GetComponent<AmmoUsedCost>().AmmoUsedPrice += ammoPrice;
+               
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
