@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class mainmenu : MonoBehaviour {
+	// The level being played.
+	public static int tempLevel;
+}

@@ -1,0 +1,14 @@
+// Stand-in for Unity's UI Image and Text: values only, nothing is drawn.
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+        float fill = 1;
+        public float fillAmount { get => fill; set => fill = Mathf.Clamp(value, 0, 1); }
+    }
+
+    public class Text : Behaviour
+    {
+        public string text;
+    }
+}
