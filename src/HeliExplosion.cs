@@ -16,8 +16,9 @@ public class HeliExplosion : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// isblast is not cleared here, so while it stays true this block repeats every frame.
+		// isblast is cleared here, so the blast is set up once each time it is set.
 		if (isblast) {
+			isblast = false;
 			// Only child 0 gets a Rigidbody, with mass 100. Children 1 to 12 get only colliders,
 			// so Blasting pushes only bodies that already have a Rigidbody. At least 13 children
 			// are needed.
@@ -68,5 +69,6 @@ public class HeliExplosion : MonoBehaviour {
 	}
 
 	public void LevelFail(){
+		gameController.ins.isLevelFail = true;
 	}
 }

@@ -22,6 +22,25 @@ public abstract class Host
         return script;
     }
 
+    protected static GameObject[] Objects(int count, bool active = false)
+    {
+        GameObject[] objects = new GameObject[count];
+        for (int i = 0; i < count; i++)
+        {
+            objects[i] = new GameObject("object " + i);
+            objects[i].SetActive(active);
+        }
+        return objects;
+    }
+
+    /// <summary>A new object with that tag and a collider enters (or by message, leaves) the script's trigger.</summary>
+    protected static GameObject Touch(Component script, string tag, string message = "OnTriggerEnter")
+    {
+        GameObject other = new GameObject(tag) { tag = tag };
+        script.gameObject.SendMessage(message, other.AddComponent<BoxCollider>());
+        return other;
+    }
+
     protected static void Run(float seconds, float frame = 0.125f)
     {
         for (float t = 0; t < seconds; t += frame)
