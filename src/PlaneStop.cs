@@ -17,8 +17,8 @@ public class PlaneStop : MonoBehaviour
     public GameObject planeAttachPlane;
     public GameObject Train;
     /// <summary>
-    /// Static, so it is shared by every instance; set by OnPress and cleared when contact with the
-    /// train ends.
+    /// Static, so it is shared by every instance; set by OnPress and cleared by OnRelease or when
+    /// contact with the train ends.
     /// </summary>
     public static bool isSpeed;
     public float trainSpeed;
@@ -70,8 +70,8 @@ public class PlaneStop : MonoBehaviour
             if (isSpeed)
             {
 
-                // Once speed reaches zero or below, the else branch runs every frame while isSpeed
-                // stays true, so its Invoke calls are queued again each frame.
+                // Once speed reaches zero or below, the else branch clears isSpeed, so its Invoke
+                // calls are queued once.
                 if (Train.GetComponent<hoMove>().speed > 0)
                 {
                    
@@ -120,14 +120,14 @@ public class PlaneStop : MonoBehaviour
                 }
                 else
                 {
+                    isSpeed = false;
                         engineSpeedImg.GetComponent<UnityEngine.UI.Image>().fillAmount = 0f;
                     Train.GetComponent<hoMove>().Stop();
                     engineSpeedImg.SetActive(false);   
                     trainFront.SetActive(false);
-                    // The value read here is overwritten on the next line and never written back
-                    // to the collider.
-                    float center = GameObject.FindGameObjectWithTag("player").GetComponent<CapsuleCollider>().center.y;
-                    center = 0.82f;
+                    Vector3 center = GameObject.FindGameObjectWithTag("player").GetComponent<CapsuleCollider>().center;
+                    center.y = 0.82f;
+                    GameObject.FindGameObjectWithTag("player").GetComponent<CapsuleCollider>().center = center;
                     GameObject.FindGameObjectWithTag("player").GetComponent<CapsuleCollider>().radius = 0.28f;
                     GameObject.FindGameObjectWithTag("player").GetComponent<CapsuleCollider>().height = 1.74f;
                     Btn.SetActive(false);
@@ -301,6 +301,6 @@ public class PlaneStop : MonoBehaviour
    
    public void OnRelease()
    {
-       isstop =false;
+       isSpeed = false;
    }
 }
