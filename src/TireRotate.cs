@@ -9,8 +9,7 @@ public class TireRotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Rotates 100 degrees per frame around X, independent of frame time, because only the zero
-		// Z term is scaled.
-		transform.Rotate (new Vector3 (100,0,0*Time.deltaTime));
+		// Rotates 100 degrees per second around X, scaled by frame time.
+		transform.Rotate (new Vector3 (100*Time.deltaTime,0,0));
 	}
 }
