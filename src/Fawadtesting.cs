@@ -10,7 +10,7 @@ public class Fawadtesting : MonoBehaviour {
 	public int i;
 	/// <summary>
 	/// iscatch1 turns on seating in Update; iscatch2 is a 0.3 s lockout so one passenger touching
-	/// twice is counted once.
+	/// twice is counted once; a passenger that touches within it is left uncaught.
 	/// </summary>
 	public bool iscatch1,iscatch2, iscatch3, iscatch4, iscatch5, iscatch6;
 	public GameObject landingSafe;
@@ -98,9 +98,9 @@ public class Fawadtesting : MonoBehaviour {
 		if (other.gameObject.tag == "Pass_1") {
 			// The passenger is stored before i grows, so the first catch goes to index 0, i
 			// becomes 1, and the i == 1 branch seats it.
-			Passengers[i]=other.gameObject;
 			iscatch1 = true;
 			if (iscatch2 == false) {
+			Passengers[i]=other.gameObject;
 			iscatch2 = true;
 				i++;
 				print (i+"catch add");

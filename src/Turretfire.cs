@@ -58,7 +58,7 @@ public class Turretfire : MonoBehaviour {
                 {
                     // Shots are spaced by delay seconds: after a shot at 10 s with delay 2, the
                     // next comes at 12 s or later.
-                    if (weapon && t + delay > Time.time)
+                    if (!weapon || t + delay > Time.time)
                     {
                         return;
                     }
