@@ -35,7 +35,7 @@ public class Shooting : MonoBehaviour
 			{
                 print("we Got the heliii");
                 hits();
-               GameObject obj = Instantiate(bloodParticle, other.transform.position, Quaternion.identity);
+               Instantiate(bloodParticle, other.transform.position, Quaternion.identity);
 				au.PlayOneShot(heliDestroySound,0.5f);
 				// Destroying the helicopter stops further collisions, so hits runs once per kill.
 				Destroy(other.gameObject);
@@ -46,7 +46,7 @@ public class Shooting : MonoBehaviour
 
     public void particle()
     {
-        GameObject obj = Instantiate(bloodParticle, transform.position, Quaternion.identity);
+        Instantiate(bloodParticle, transform.position, Quaternion.identity);
     }
 
     /// <summary>
