@@ -9,14 +9,14 @@ public class Turretfire : MonoBehaviour {
     public int Range;
     public WeaponLauncher weapon;
     public float delay;
-    float t;
+    float lastShotTime;
     bool fire;
 
 
     // Use this for initialization
     void Start () {
         // Starting the cooldown clock here delays the first shot by delay seconds.
-        t = Time.time;
+        lastShotTime = Time.time;
         target = GameObject.FindGameObjectWithTag("Player");
     }
 
@@ -49,8 +49,7 @@ public class Turretfire : MonoBehaviour {
             }
             if (dist < Range && fire)
             {
-                Vector3 targetDir = (target.transform.position - transform.position).normalized;
-                float angle = Vector3.Dot(targetDir, transform.forward);
+                float angle = Vector3.Dot(direction, transform.forward);
 
 
                 // 0.9 is a cosine, so this allows about 26 degrees either side of forward.
@@ -58,13 +57,13 @@ public class Turretfire : MonoBehaviour {
                 {
                     // Shots are spaced by delay seconds: after a shot at 10 s with delay 2, the
                     // next comes at 12 s or later.
-                    if (!weapon || t + delay > Time.time)
+                    if (!weapon || lastShotTime + delay > Time.time)
                     {
                         return;
                     }
 
                     weapon.Shoot();
-                    t = Time.time;
+                    lastShotTime = Time.time;
                 }
             }
         }
