@@ -5,8 +5,8 @@ public class translation : MonoBehaviour {
     public Animator x;
     // Use this for initialization
     void Start () {
-        // After 2 seconds, a() sets Multiroling on the animator.
-        Invoke("a", 2);
+        // After 2 seconds, Multiroling() sets Multiroling on the animator.
+        Invoke("Multiroling", 2);
 	}
 	
 	// Update is called once per frame
@@ -15,7 +15,7 @@ public class translation : MonoBehaviour {
         transform.Translate(Vector3.forward*Time.deltaTime*50f); 
 	}
 
-    void a()
+    void Multiroling()
     {
         x.SetBool("Multiroling", true);
     }
